@@ -35,7 +35,7 @@ namespace Crow.Library.Common
         }
     }
 
-    public class CrowProxy : DispatchProxy
+    internal class CrowProxy : DispatchProxy
     {
         private Func<MethodInfo, object[], object> _handler;
 
@@ -151,7 +151,7 @@ namespace Crow.Library.RepositoryStorage
 
 namespace Crow.Library.RepositoryFactory
 {
-    public class CrowContext : DbContext
+    internal class CrowContext : DbContext
     {
         protected override void OnConfiguring(DbContextOptionsBuilder options) => options.UseSqlite($"Data Source={new System.Data.Common.DbConnectionStringBuilder { ConnectionString = QueryStore.ConnectionString }["Initial Catalog"]}.db");
 
