@@ -24,7 +24,7 @@ namespace ConsoleApplication1
             var dataWithPredicateJoint = QueryStore.Expression<IDataRepository, Data>("GetDataById");
             dataWithPredicateJoint
                 .Select()
-                .Where((m, id,name) => m.IsActive == true && m.Id == id || m.Name.Contains("privavex"))
+                .Where((m, id,name) => m.IsActive == true && (m.Id == id || m.Name.Contains("privavex")))
                 .OrderBy(m => m.Id)
                 .AddToStore();
 
