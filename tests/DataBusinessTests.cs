@@ -11,9 +11,10 @@ namespace ConsoleApplication1.Tests
         public void UpdateDataByIdSavesTheRenamedRowAndCachesIt()
         {
             CrowCore.RegisterOnDemand(new StartupInstaller());
-            var data = Business.Get<IDataBusiness>().UpdateDataByIdAndReturnNewData(3);
-            Assert.Equal("asfsdf", Repository.Get<IDataRepository>().GetDataById(data.Id, 3).Name);
-            Assert.Same(data, Business.Get<IDataBusiness>().UpdateDataByIdAndReturnNewData(3));
+            Repository.Get<IDataRepository>().InsertData(new Data { IsActive = true });
+            var data = Business.Get<IDataBusiness>().UpdateDataByIdAndReturnNewData(1);
+            Assert.Equal("asfsdf", Repository.Get<IDataRepository>().GetDataById(1, 3).Name);
+            Assert.Same(data, Business.Get<IDataBusiness>().UpdateDataByIdAndReturnNewData(1));
         }
     }
 }

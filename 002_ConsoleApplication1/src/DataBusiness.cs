@@ -15,7 +15,7 @@ namespace ConsoleApplication1
                                   Name = "privavex"
                               };
             dataRepository.InsertData(newData);
-            var data =dataRepository.GetDataById(newData.Id,3);
+            var data =dataRepository.GetDataById(id,3);
             data.Name = "asfsdf";
             dataRepository.UpdateData(data);
             return data;
